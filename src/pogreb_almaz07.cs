@@ -20,6 +20,7 @@ using GameEntities.VehicleSystem;
 using GameEntities.WeaponSystem;
 using XmlLevel_LogicSystemScripts;
 using SequenceHelperLib;
+using util = GameEntities.CommonFunctions;
 #endregion
 
 namespace Maps_Level__LogicSystem_LogicSystemScripts
