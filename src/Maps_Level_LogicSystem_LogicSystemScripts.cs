@@ -532,7 +532,8 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 			string[] dinamit = { "l6_Dinamit01_0", "l6_Dinamit02_0", "l6_Dinamit03_0", 
 				"l6_Dinamit04_0", "l6_Dinamit05_0", "l6_Dinamit06_0", "l6_Dinamit07_0", "l6_Dinamit08_0", "l6_Dinamit09_0" };
 
-			if( GameMap.Instance.EasyMode )
+			// A disabled stick takes the else branch in easy mode too, where Enabled is checked.
+			if( Owner.Enabled == true && GameMap.Instance.EasyMode )
 			{
 				Owner.ObjectCollected();
 				util.AddSmallNoteEasyMode( "a12", "dinamit", dinamit );
@@ -557,8 +558,7 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 			}
 			else
 			{
-				// Only the full-mode branch checks Enabled. The easy branch collects on every
-				// click.
+				// A disabled stick is not collected in either mode.
 				if( Owner.Enabled == true )
 				{
 					Owner.ObjectCollected();
