@@ -64,8 +64,7 @@ namespace LevelTests
 		{
 			Level.Create( false );
 			Get( "l6_vagonetka02_0" ).Visible = false;
-			Play( "click l6_Shahta02_0" );
-			Play( Enumerable.Range( 1, 9 ).Select( i => "click l6_Dinamit0" + i + "_0" ).ToArray() );
+			Play( Dynamite );
 			Play( "take Dinamit.png", "click l6_Shahta02_0", "wait 3.9" );
 			Assert.Equal( 2, Get( "l6_Shahta02_0" ).Status );
 			Play( "wait 0.2", "click l6_Shahta02_0" );
@@ -86,8 +85,7 @@ namespace LevelTests
 		public void CartsBringUpTheirDiamondsOnceAndThreeFinishedShaftsMoveTheHelpOn()
 		{
 			Level.Create( false );
-			Play( "click l6_Shahta02_0" );
-			Play( Enumerable.Range( 1, 9 ).Select( i => "click l6_Dinamit0" + i + "_0" ).ToArray() );
+			Play( Dynamite );
 			Play( "take Dinamit.png", "click l6_Shahta02_0", "wait 4.1", "status l6_Shahta02_0 4", "click l6_Shahta02_0",
 				"click l6_vagonetka02_0", "click l6_Shahta01_0", "click l6_pila_0", "click l6_lopata_0", "click l6_kuvalda_0",
 				"click l6_Topor_0", "click l6_Kluch_0", "click l6_Ploskogubci_0", "click l6_Otvertka_0", "take Instrument.png",
