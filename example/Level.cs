@@ -105,7 +105,7 @@ namespace Example
 				GameMap.Instance.Cursor = words[ 1 ];
 			else if( words.Length == 2 && words[ 0 ] == "wait" && float.TryParse( words[ 1 ], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds ) )
 			{
-				for( int tick = 0; tick < Math.Round( seconds / Entity.TickDelta ); tick++ )
+				for( int ticks = ( int )Math.Round( seconds / Entity.TickDelta ); ticks > 0; ticks-- )
 					Entity.TickEntities();
 			}
 			else if( words.Length == 2 && ( words[ 0 ] == "click" || words[ 0 ] == "play" || words[ 0 ] == "show" )
