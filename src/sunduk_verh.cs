@@ -121,6 +121,7 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 			// Disabled when opening ends, then the compass is revealed with a fixed help index of
 			// 100.
 			Owner.Enabled = false;
+			Owner.RemoveTimer();
 
 			util.ObjectEnable("l6_Kompas_0");
 			util.SetHelpIndex("l6_Kompas_0", 100);
