@@ -33,7 +33,7 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 		private GameEntities.HOCollected __ownerEntity;
 		public kompas(
 			GameEntities.HOCollected ownerEntity )
-			: base( ( Entity )ownerEntity )
+			: base( ownerEntity )
 		{
 			this.__ownerEntity = ownerEntity;
 

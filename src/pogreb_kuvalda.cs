@@ -34,7 +34,7 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 		private GameEntities.HOCollected __ownerEntity;
 		public pogreb_kuvalda(
 			GameEntities.HOCollected ownerEntity )
-			: base( ( Entity )ownerEntity )
+			: base( ownerEntity )
 		{
 			this.__ownerEntity = ownerEntity;
 

@@ -34,7 +34,7 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 		private GameEntities.HOCollected __ownerEntity;
 		public sunduk_verh(
 			GameEntities.HOCollected ownerEntity )
-			: base( ( Entity )ownerEntity )
+			: base( ownerEntity )
 		{
 			this.__ownerEntity = ownerEntity;
 

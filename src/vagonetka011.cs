@@ -32,7 +32,7 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 		private GameEntities.HOCollected __ownerEntity;
 		public vagonetka011(
 			GameEntities.HOCollected ownerEntity )
-			: base( ( Entity )ownerEntity )
+			: base( ownerEntity )
 		{
 			this.__ownerEntity = ownerEntity;
 
