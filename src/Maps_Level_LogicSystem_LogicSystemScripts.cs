@@ -541,7 +541,7 @@ namespace Maps_Level__LogicSystem_LogicSystemScripts
 				// Easy mode needs half the sticks, rounded up: Math.Ceiling(9 / 2f) = 5. The ==
 				// check fires only on the collect that reaches exactly 5, so the finish block runs
 				// once.
-				int i = ( int )Math.Ceiling( ( double )( dinamit.Length / 2f ) );
+				int i = ( int )Math.Ceiling( dinamit.Length / 2f );
 				util.StepProgress();
 				if( util.CollectedItemsCount( dinamit ) == i )
 				{
